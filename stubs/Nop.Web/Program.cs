@@ -6,7 +6,7 @@ using Nop.Services.Localization;
 using Nop.Web.Framework.UI;
 using WelviNor.Plugin.Widgets.CategoryBanners;
 
-var builder = WebApplication.CreateBuilder(args);
+var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, WebRootPath = "node_modules" });
 builder.Services.AddHttpContextAccessor()
     .AddSingleton<IWorkContext, WorkContext>()
     .AddSingleton<IStoreContext, StoreContext>()
@@ -22,5 +22,6 @@ var plugin = app.Services.GetRequiredService<CategoryBannerPlugin>();
 await plugin.InstallAsync();
 
 app.MapGet("/", () => Results.Redirect(plugin.GetConfigurationPageUrl()));
+app.UseStaticFiles();
 app.MapControllerRoute("areas", "{area:exists}/{controller}/{action}");
 app.Run();
