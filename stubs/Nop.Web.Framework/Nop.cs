@@ -1,4 +1,4 @@
-// A plain stand-in of the shop host's types that the plug-in uses (not the real host), kept in memory.
+// A plain stand-in of the shop host's types that the plug-in uses, kept in memory.
 using System.Linq.Expressions;
 using Microsoft.AspNetCore.Html;
 using Microsoft.AspNetCore.Http;
@@ -135,7 +135,7 @@ namespace Nop.Web.Framework.UI
 {
     public interface INopHtmlHelper
     {
-        void SetActiveMenuItemSystemName(string systemName) { } // the stand-in has no menu
+        void SetActiveMenuItemSystemName(string systemName) { }
     }
 
     public class NopHtmlHelper : INopHtmlHelper;

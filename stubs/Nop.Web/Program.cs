@@ -1,4 +1,4 @@
-// A plain stand-in start of the shop host (not the real host): installs the plug-in, serves its page.
+// A plain stand-in start of the shop host: installs the plug-in, serves its page.
 using Nop.Core;
 using Nop.Services.Common;
 using Nop.Services.Configuration;

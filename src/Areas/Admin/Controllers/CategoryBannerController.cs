@@ -8,6 +8,7 @@ using WelviNor.Plugin.Widgets.CategoryBanners.Areas.Admin.Models;
 namespace WelviNor.Plugin.Widgets.CategoryBanners.Areas.Admin.Controllers;
 
 [Area("Admin")]
+[AutoValidateAntiforgeryToken]
 public class CategoryBannerController(ISettingService settingService, IStoreContext storeContext) : BasePluginController
 {
     public async Task<IActionResult> Configure()
